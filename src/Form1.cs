@@ -93,15 +93,15 @@ namespace WindowsApplication1
             }
 
             byte[] ATR = new byte[16];
-            // Control code 20 returns the reset reply into ATR; C receives the byte count but all
-            // 16 bytes are printed.
+            // Control code 20 returns the reset reply into ATR; C receives the byte count, and only
+            // those bytes are printed.
             result = ETControl(AllInfo, 20, null, 0, ATR, 16, ref C);
             if (result != 0)
             {
                 richTextBox1.SelectedText = ("ETExecute:" + result.ToString("X") + "\r\n\r\n");
                 return;
             }
-            string result2 = byteToHexString(ATR, 16);
+            string result2 = byteToHexString(ATR, (Int32)C);
             richTextBox1.SelectedText = "ATR sucess:" + result2 + "\r\n\r\n";
 
             // Reached only when every step succeeded; the early returns leave the token open.
