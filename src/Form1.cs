@@ -89,6 +89,7 @@ namespace WindowsApplication1
             if (result != 0)
             {
                 richTextBox1.SelectedText = ("ETVerifyPin:" + result.ToString("X") + "\r\n\r\n");
+                ETClose(AllInfo);
                 return;
             }
 
@@ -99,12 +100,13 @@ namespace WindowsApplication1
             if (result != 0)
             {
                 richTextBox1.SelectedText = ("ETExecute:" + result.ToString("X") + "\r\n\r\n");
+                ETClose(AllInfo);
                 return;
             }
             string result2 = byteToHexString(ATR, (Int32)C);
             richTextBox1.SelectedText = "ATR sucess:" + result2 + "\r\n\r\n";
 
-            // Reached only when every step succeeded; the early returns leave the token open.
+            // Reached when every step succeeded; the failing steps after ETOpen close the token themselves.
             ETClose(AllInfo);
 
         }

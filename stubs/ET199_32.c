@@ -17,11 +17,15 @@
 #define NOT_OPEN 0xF0000002u
 #define WRONG_PIN 0xF0000003u
 #define BAD_CODE 0xF0000005u
+#define IN_USE 0xF0000006u
 #define ATR_CODE 20u
 #define DEFAULT_ATR "3B021450"
 
 /* A context holds the token's number and whether it is open. */
 typedef struct { unsigned int index; unsigned int open; } token_context;
+
+/* The tokens that are open, one bit each: a token stays held until it is closed. */
+static unsigned int held;
 
 static unsigned int token_count(void)
 {
@@ -47,12 +51,17 @@ unsigned int ETEnum(unsigned char *list, unsigned int *count)
 
 unsigned int ETOpen(unsigned char *context)
 {
+    unsigned int token = 1u << ((token_context *)context)->index;
+    if (held & token)
+        return IN_USE;
+    held |= token;
     ((token_context *)context)->open = 1;
     return 0;
 }
 
 unsigned int ETClose(unsigned char *context)
 {
+    held &= ~(1u << ((token_context *)context)->index);
     ((token_context *)context)->open = 0;
     return 0;
 }

@@ -48,5 +48,7 @@ public class Form1Tests
         string text = ClickButton1(tokens, pin, null);
         Assert.Contains(line, text);
         Assert.DoesNotContain("ATR sucess:", text);
+        // The failed step must not leave the token held for the next click.
+        Assert.Contains("ATR sucess:", ClickButton1("1", "YOUR_PIN", null));
     }
 }
