@@ -21,11 +21,16 @@
 #define ATR_CODE 20u
 #define DEFAULT_ATR "3B021450"
 
-/* A context holds the token's number and whether it is open. */
-typedef struct { unsigned int index; unsigned int open; } token_context;
+/* A context holds the token's number. */
+typedef struct { unsigned int index; } token_context;
 
 /* The tokens that are open, one bit each: a token stays held until it is closed. */
 static unsigned int held;
+
+static unsigned int token_bit(const unsigned char *context)
+{
+    return 1u << ((const token_context *)context)->index;
+}
 
 static unsigned int token_count(void)
 {
@@ -51,18 +56,16 @@ unsigned int ETEnum(unsigned char *list, unsigned int *count)
 
 unsigned int ETOpen(unsigned char *context)
 {
-    unsigned int token = 1u << ((token_context *)context)->index;
+    unsigned int token = token_bit(context);
     if (held & token)
         return IN_USE;
     held |= token;
-    ((token_context *)context)->open = 1;
     return 0;
 }
 
 unsigned int ETClose(unsigned char *context)
 {
-    held &= ~(1u << ((token_context *)context)->index);
-    ((token_context *)context)->open = 0;
+    held &= ~token_bit(context);
     return 0;
 }
 
@@ -70,7 +73,7 @@ unsigned int ETVerifyPin(unsigned char *context, const unsigned char *pin, unsig
                          unsigned int type)
 {
     const char *token_pin = getenv("ET199_PIN");
-    if (!((token_context *)context)->open)
+    if (!(held & token_bit(context)))
         return NOT_OPEN;
     if (token_pin == NULL || strlen(token_pin) != len || memcmp(token_pin, pin, len) != 0)
         return WRONG_PIN;
