@@ -22,7 +22,7 @@ namespace WindowsApplication1
 
             for (int i = 0; i < len; i++)
             {
-                ReStr += string.Format("{0}", byTemp[i].ToString("X2"));
+                ReStr += byTemp[i].ToString("X2");
             }
 
             return ReStr;
@@ -44,15 +44,13 @@ namespace WindowsApplication1
             // place and shown afterwards.
             long result = RSAData(pubkey, 128 * 8, data, 128);
 
-            string result1;
             if (result != 0)
             {
                 richTextBox1.SelectedText = ("pubkey encrypt fail:" + result + "\r\n\r\n");
             }
             else
             {
-                result1 = byteToHexString(data,128);
-                richTextBox1.SelectedText = "软件中使用公钥加密数据sucess:" + result1 + "\r\n\r\n";
+                richTextBox1.SelectedText = "软件中使用公钥加密数据sucess:" + byteToHexString(data,128) + "\r\n\r\n";
             }
 
             // A null buffer asks only for the device count in n; 0xF0000004 is accepted here
@@ -103,8 +101,7 @@ namespace WindowsApplication1
                 ETClose(AllInfo);
                 return;
             }
-            string result2 = byteToHexString(ATR, (Int32)C);
-            richTextBox1.SelectedText = "ATR sucess:" + result2 + "\r\n\r\n";
+            richTextBox1.SelectedText = "ATR sucess:" + byteToHexString(ATR, (Int32)C) + "\r\n\r\n";
 
             // Reached when every step succeeded; the failing steps after ETOpen close the token themselves.
             ETClose(AllInfo);
