@@ -30,7 +30,7 @@ namespace WindowsApplication1
 
         unsafe private void button1_Click(object sender, EventArgs e)
         {
-            uint C = 0;
+            uint bytesReturned = 0;
             uint n = 0;
 
             // 1024-bit public key modulus; supply the real key here
@@ -92,16 +92,16 @@ namespace WindowsApplication1
             }
 
             byte[] ATR = new byte[16];
-            // Control code 20 returns the reset reply into ATR; C receives the byte count, and only
-            // those bytes are printed.
-            result = ETControl(AllInfo, 20, null, 0, ATR, 16, ref C);
+            // Control code 20 returns the reset reply into ATR; bytesReturned receives the byte
+            // count, and only those bytes are printed.
+            result = ETControl(AllInfo, 20, null, 0, ATR, 16, ref bytesReturned);
             if (result != 0)
             {
                 richTextBox1.SelectedText = ("ETExecute:" + result.ToString("X") + "\r\n\r\n");
                 ETClose(AllInfo);
                 return;
             }
-            richTextBox1.SelectedText = "ATR sucess:" + byteToHexString(ATR, (Int32)C) + "\r\n\r\n";
+            richTextBox1.SelectedText = "ATR sucess:" + byteToHexString(ATR, (Int32)bytesReturned) + "\r\n\r\n";
 
             // Reached when every step succeeded; the failing steps after ETOpen close the token themselves.
             ETClose(AllInfo);
